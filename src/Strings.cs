@@ -6,16 +6,7 @@ namespace QuaraNex
     // UI strings.
     public static class Strings
     {
-        /// <summary>
-        /// The position of each code in this array is the column index into every array in T, so
-        /// "tr" is 0, "en" is 1, "de" is 2, "fr" is 3, "es" is 4 and "it" is 5. For example, the
-        /// German text for "Ready" is T["Ready"][2], which is "Bereit". Reordering or removing an
-        /// entry here shifts every lookup to the wrong language. Adding a language means appending
-        /// its code at the end and adding a string at that same position in every row of T. A row
-        /// that is left one short will throw IndexOutOfRangeException only when the new language is
-        /// chosen. The readonly modifier stops the field from being reassigned, but the array
-        /// elements can still be overwritten at run time.
-        /// </summary>
+        /// <summary>The language codes, in the column order of every row in T.</summary>
         public static readonly string[] Langs = { "tr", "en", "de", "fr", "es", "it" };
 
         public static readonly Dictionary<string, string[]> T = new Dictionary<string, string[]>

@@ -457,11 +457,11 @@ public partial class MainWindow : Window
             return b;
         }
         void BuyNow() { win.Close(); ShowBuyWindow(); }
-        void LoginAdmin() { win.Close(); ShowRegisterWindow(); }
+        void EnterCode() { win.Close(); ShowRegisterWindow(); }
 
         var row = new StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal, HorizontalAlignment = System.Windows.HorizontalAlignment.Right, Margin = new Thickness(0, 18, 0, 0) };
         row.Children.Add(MkBtn(L("BuyNow"), BuyNow, bg: brandBrush));
-        row.Children.Add(MkBtn(L("TrialCode"), LoginAdmin));
+        row.Children.Add(MkBtn(L("TrialCode"), EnterCode));
         row.Children.Add(MkBtn(L("TrialClose"), () => win.Close()));
         sp.Children.Add(row);
 

@@ -251,7 +251,7 @@ public partial class MainWindow : Window
         if (!HasTarget() || !ActionAllowed()) return;
         string dir = System.IO.Path.GetDirectoryName(_target.TrimEnd('\\', '/')) ?? "";
         string cur = System.IO.Path.GetFileName(_target.TrimEnd('\\', '/'));
-        string name = Ask(L("Rename"), L("RenamePrompt"), cur);
+        string? name = Ask(L("Rename"), L("RenamePrompt"), cur);
         if (string.IsNullOrWhiteSpace(name) || name == cur) return;
         string to = System.IO.Path.Combine(dir, name);
         if (!MoveWithRetry(_target, to)) return;
